@@ -71,7 +71,8 @@ namespace DWIN_DevTools
             try
             {
                 var webClient = new WebClient();
-                webClient.DownloadString("https://vendor.example/page/dwin-dev-tools/");
+                webClient.DownloadStringCompleted += (o, args) => webClient.Dispose();
+                webClient.DownloadStringAsync(new Uri("https://vendor.example/page/dwin-dev-tools/"));
             }
             catch (Exception ex)
             {
@@ -112,9 +113,14 @@ namespace DWIN_DevTools
                     char driveLetter = cmbDrives.SelectedItem.ToString().ToCharArray().First();
                     // FAT32 with label DWIN_SET and 4096-byte clusters is the layout the panel
                     // expects on its card.
-                    FormatDrive(driveLetter, label: "DWIN_SET", quickFormat: true, fileSystem: "FAT32", clusterSize: 4096);
-
-                    MessageBox.Show("Done");
+                    if (FormatDrive(driveLetter, label: "DWIN_SET", quickFormat: true, fileSystem: "FAT32", clusterSize: 4096) == true)
+                    {
+                        MessageBox.Show("Done");
+                    }
+                    else
+                    {
+                        MessageBox.Show("Error formatting " + driveLetter + ":");
+                    }
                 }
             }
             catch (Exception ex)
@@ -149,13 +155,16 @@ namespace DWIN_DevTools
                 ProcessStartInfo.RedirectStandardOutput = true;
                 ProcessStartInfo.RedirectStandardInput = true;
 
-                global::System.Diagnostics.Process objProcess = global::System.Diagnostics.Process.Start(ProcessStartInfo);
-                // Answer the Y/[N] with sending a newline
-                objProcess.StandardInput.WriteLine();
-                // Waits on the UI thread, so the window does not respond until format.com exits.
-                objProcess.WaitForExit();
+                using (global::System.Diagnostics.Process objProcess = global::System.Diagnostics.Process.Start(ProcessStartInfo))
+                {
+                    // Answer the Y/[N] with sending a newline
+                    objProcess.StandardInput.WriteLine();
+                    // Waits on the UI thread, so the window does not respond until format.com exits.
+                    objProcess.WaitForExit();
 
-                ret = true;
+                    // format.com exits with 0 only when the card was formatted.
+                    ret = objProcess.ExitCode == 0;
+                }
             }
             catch (Exception ex)
             {
