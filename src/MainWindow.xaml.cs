@@ -205,8 +205,8 @@ namespace DWIN_DevTools
                 {
                     Cursor = System.Windows.Input.Cursors.Wait;
 
-                    var driveName = Conversions.ToString(cmbDrives.SelectedItem.ToString().ToCharArray().First()) + ":\\\\DWIN_SET";
-                    var destinationDirectoryInfo = new DirectoryInfo(driveName);
+                    var destinationPath = Conversions.ToString(cmbDrives.SelectedItem.ToString().ToCharArray().First()) + ":\\\\DWIN_SET";
+                    var destinationDirectoryInfo = new DirectoryInfo(destinationPath);
 
                     // The whole destination tree is removed first, because the copy below does not
                     // overwrite and would throw on any file left from an earlier copy.
@@ -293,10 +293,10 @@ namespace DWIN_DevTools
                 FileInfo file = files[i];
 
                 // Create the path to the new copy of the file
-                string distanceFilePath = Path.Combine(destinationDirectory, file.Name);
+                string destinationFilePath = Path.Combine(destinationDirectory, file.Name);
 
                 // Copy the file   
-                file.CopyTo(distanceFilePath, false);
+                file.CopyTo(destinationFilePath, false);
             }
 
             // If recursive and copying subdirectories, recursively call this method
