@@ -286,9 +286,7 @@ namespace DWIN_DevTools
             }
             // Get the files in the source directory and copy to the destination directory
             var files = dir.GetFiles();
-            // For an empty folder this is -1, so the loop body never runs.
-            int num = files.Length - 1;
-            for (int i = 0; i <= num; i = checked(i + 1))
+            for (int i = 0; i < files.Length; i++)
             {
                 FileInfo file = files[i];
 
