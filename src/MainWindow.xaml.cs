@@ -74,7 +74,7 @@ namespace DWIN_DevTools
                 webClient.DownloadStringCompleted += (o, args) => webClient.Dispose();
                 webClient.DownloadStringAsync(new Uri("https://vendor.example/page/dwin-dev-tools/"));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -166,7 +166,7 @@ namespace DWIN_DevTools
                     ret = objProcess.ExitCode == 0;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
